@@ -374,11 +374,11 @@ namespace ExternalIntegration.ConnectInputValidator.v1
                 {
                     foreach (var item in input.ProcedureRequestData.Questionnaires)
                     {
-                        // SobreDescription must be empty on every questionnaire. Each offending
-                        // questionnaire adds the name again, because this uses Add, not AddIfNew.
+                        // SobreDescription must be empty on every questionnaire. The name is
+                        // added once however many questionnaires carry one.
                         if (!string.IsNullOrEmpty(item.SobreDescription))
                         {
-                            lstInvalidArguments.Add("ProcedureRequestData.Questionnaires.SobreDescription");
+                            lstInvalidArguments.AddIfNew("ProcedureRequestData.Questionnaires.SobreDescription");
                         }
 
                         if (!item.Questions.IsNullOrEmpty())
@@ -738,15 +738,15 @@ namespace ExternalIntegration.ConnectInputValidator.v1
             }
             else if (input.ObjectType.HasValue)
             {
-                // These are reported as InvalidInformation, while the same missing fields further
-                // down are reported as RequiredInformationMissing.
+                // These are reported as RequiredInformationMissing, the same as the missing fields
+                // further down.
                 if (input.DateFrom == null ||
                     input.DateTo == null ||
                     input.PageFrom == null ||
                     input.PageTo == null)
                 {
                     result.Success = false;
-                    result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.InvalidInformation);
+                    result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing);
 
                     if (input.DateFrom == null)
                     {
