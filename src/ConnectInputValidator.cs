@@ -837,8 +837,12 @@ namespace ExternalIntegration.ConnectInputValidator.v1
                 input = (C.BusinessTransactions.GetMessagesBusinessTransactionInput)deserializer.Deserialize(reader);
             }
 
-            // GetMessagesObject is read without a null check.
-            if (string.IsNullOrEmpty(input.GetMessagesObject.ProcedureReference))
+            if (input.GetMessagesObject == null)
+            {
+                result.Success = false;
+                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, "GetMessagesObject");
+            }
+            else if (string.IsNullOrEmpty(input.GetMessagesObject.ProcedureReference))
             {
                 result.Success = false;
                 result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, "ProcedureReference");
@@ -945,16 +949,6 @@ namespace ExternalIntegration.ConnectInputValidator.v1
                     if (input.GetProcurementContractsObject.DateTo != null)
                     {
                         result.ErrorMessagesConnect.AddErrorMessage("DateTo");
-                    }
-
-                    if (input.GetProcurementContractsObject.PageFrom != null)
-                    {
-                        result.ErrorMessagesConnect.AddErrorMessage("PageFrom");
-                    }
-
-                    if (input.GetProcurementContractsObject.PageTo != null)
-                    {
-                        result.ErrorMessagesConnect.AddErrorMessage("PageTo");
                     }
                 }
                 else if (input.GetProcurementContractsObject.PageFrom == null ||

@@ -43,6 +43,7 @@ namespace ExternalIntegration.ConnectInputValidator.v1.Tests
         [InlineData("GetProcedureState", "<DateFrom>2026-01-01</DateFrom><DateTo>2026-02-01</DateTo>", "RequiredInformationMissing: PageFrom, PageTo")]
         [InlineData("GetProcurementContracts", "", "RequiredInformationMissing: GetProcurementContractsObject")]
         [InlineData("GetMessages", "<GetMessagesObject><PageFrom>1</PageFrom></GetMessagesObject>", "RequiredInformationMissing: ProcedureReference")]
+        [InlineData("GetMessages", "", "RequiredInformationMissing: GetMessagesObject")]
         [InlineData("GetAwards", "", "RequiredInformationMissing: GetAwardsObject")]
         [InlineData("GetOffers", "", "RequiredInformationMissing: ProcedureRequestUniqueIdentifier")]
         [InlineData("GetOfferDetail", "", "RequiredInformationMissing: ReplyAnalysisUniqueIdentifier")]
