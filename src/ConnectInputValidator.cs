@@ -478,12 +478,12 @@ namespace ExternalIntegration.ConnectInputValidator.v1
             if (lstRequiredArguments.Count > 0)
             {
                 result.Success = false;
-                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, (lstRequiredArguments));
+                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, lstRequiredArguments);
             }
             else if (lstInvalidArguments.Count > 0)
             {
                 result.Success = false;
-                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.InvalidArgument, (lstInvalidArguments));
+                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.InvalidArgument, lstInvalidArguments);
             }
 
             return result;
@@ -1264,7 +1264,7 @@ namespace ExternalIntegration.ConnectInputValidator.v1
             if (lstRequiredArguments.Count > 0)
             {
                 result.Success = false;
-                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, (lstRequiredArguments));
+                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.RequiredInformationMissing, lstRequiredArguments);
             }
 
             // This is not chained with else, so when both lists have entries, the invalid-argument
@@ -1273,7 +1273,7 @@ namespace ExternalIntegration.ConnectInputValidator.v1
             if (lstInvalidArguments.Count > 0)
             {
                 result.Success = false;
-                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.InvalidArgument, (lstInvalidArguments));
+                result.ErrorMessagesConnect = new ErrorResult(ExternalIntegrationErrorCodes.InvalidArgument, lstInvalidArguments);
             }
 
             return result;
